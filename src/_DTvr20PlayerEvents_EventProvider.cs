@@ -1,0 +1,40 @@
+namespace IxvaTo
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    internal sealed partial class _DTvr20PlayerEvents_EventProvider : _DTvr20PlayerEvents_Event, IDisposable
+	{
+		private IConnectionPointContainer m_ConnectionPointContainer;
+		private ArrayList m_aEventSinkHelpers;
+		private IConnectionPoint m_ConnectionPoint;
+
+		/// <summary>
+		/// Until this runs, m_ConnectionPoint and m_aEventSinkHelpers stay null, because the
+		/// constructor only stores the container.
+		/// </summary>
+		private void Init()
+		{
+			IConnectionPoint ppCP = null;
+			Guid gUID = new Guid(new byte[] { 0xc2, 0x33, 0x4d, 0xda, 0x8e, 0x27, 8, 0x42, 0xb5, 0x86, 0xec, 0x29, 15, 0x6c, 160, 0x85 });
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref gUID, out ppCP);
+			this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+			this.m_aEventSinkHelpers = new ArrayList();
+		}
+
+		public _DTvr20PlayerEvents_EventProvider(object RCWOfConnPtContainer)
+		{
+			// The cast throws InvalidCastException if the object does not implement
+			// IConnectionPointContainer.
+			this.m_ConnectionPointContainer = (IConnectionPointContainer) RCWOfConnPtContainer;
+		}
+
+        public void Dispose()
+        {
+			this.Finalize();
+			GC.SuppressFinalize(this);
+        }
+	}
+}
