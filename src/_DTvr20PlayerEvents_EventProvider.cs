@@ -31,6 +31,21 @@ namespace IxvaTo
 			this.m_ConnectionPointContainer = (IConnectionPointContainer) RCWOfConnPtContainer;
 		}
 
+		public void Finalize()
+		{
+			lock (this)
+			{
+				if (this.m_ConnectionPoint != null)
+				{
+					foreach (_DTvr20PlayerEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+					{
+						this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+					}
+					Marshal.ReleaseComObject(this.m_ConnectionPoint);
+				}
+			}
+		}
+
         public void Dispose()
         {
 			this.Finalize();

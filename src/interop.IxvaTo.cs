@@ -132,4 +132,19 @@ namespace IxvaTo
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]
         void AboutBox();
     }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable), Guid("DA4D33C2-278E-4208-B586-EC290F6CA085"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _DTvr20PlayerEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_DTvr20PlayerEvents), typeof(_DTvr20PlayerEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+    public interface _DTvr20PlayerEvents_Event
+    {
+    }
+
+    [ComImport, Guid("6DAAC254-ED2B-4885-BE7A-058D4AE016E2"), CoClass(typeof(Tvr20PlayerClass))]
+    public interface Tvr20Player : _DTvr20Player, _DTvr20PlayerEvents_Event
+    {
+    }
 }
