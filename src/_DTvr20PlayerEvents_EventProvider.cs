@@ -17,10 +17,8 @@ namespace IxvaTo
 		/// </summary>
 		private void Init()
 		{
-			IConnectionPoint ppCP = null;
-			Guid gUID = new Guid(new byte[] { 0xc2, 0x33, 0x4d, 0xda, 0x8e, 0x27, 8, 0x42, 0xb5, 0x86, 0xec, 0x29, 15, 0x6c, 160, 0x85 });
-			this.m_ConnectionPointContainer.FindConnectionPoint(ref gUID, out ppCP);
-			this.m_ConnectionPoint = (IConnectionPoint) ppCP;
+			Guid eventsGuid = typeof(_DTvr20PlayerEvents).GUID;
+			this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out this.m_ConnectionPoint);
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 
