@@ -5,7 +5,7 @@ namespace IxvaTo
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
 
-    internal sealed partial class _DTvr20PlayerEvents_EventProvider : _DTvr20PlayerEvents_Event, IDisposable
+    internal sealed class _DTvr20PlayerEvents_EventProvider : _DTvr20PlayerEvents_Event, IDisposable
 	{
 		private IConnectionPointContainer m_ConnectionPointContainer;
 		private ArrayList m_aEventSinkHelpers;
